@@ -4,15 +4,8 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Grasshopper;
-using Grasshopper.GUI.Canvas;
-using Grasshopper.GUI;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
-using Grasshopper.Kernel.Special;
-using Grasshopper.Kernel.Types;
-using Rhino.Render;
-using Rhino.UI.Gumball;
-using Rhino.Runtime;
 using Rhino;
 
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
@@ -49,7 +42,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
                 return;
             }
 
-            m_script.AppendAdditionalMenuItems(menu, this);
+            m_script.AppendAdditionalMenuItems(this, menu);
         }
 
         /// <summary>

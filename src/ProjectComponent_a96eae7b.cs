@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
-using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using Grasshopper.Kernel.Parameters.Hints;
 
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
@@ -40,7 +38,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
             // back to base or no-op behaviour.
             if (m_script == null) return;
 
-            m_script.AppendAdditionalMenuItems(menu, this);
+            m_script.AppendAdditionalMenuItems(this, menu);
         }
 
         /// <summary>

@@ -3,16 +3,12 @@ using System.Windows.Forms;
 
 using Grasshopper;
 using Grasshopper.Kernel;
-using Grasshopper.Kernel.Types;
-using Grasshopper.GUI;
-using Grasshopper.GUI.Canvas;
 
 using Rhino;
 using Rhino.Geometry;
 
 using RhinoCodePlatform.GH;
 using RhinoCodePlatform.Rhino3D;
-using RhinoCodePluginGH.Parameters;
 
 using RhinoCodePlatform.Rhino3D.Projects;
 using RhinoCodePlatform.Rhino3D.Projects.Plugin.GH;
@@ -52,7 +48,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
       {
         return;
       }
-      m_script.AppendAdditionalMenuItems(menu, this, this);
+      m_script.AppendAdditionalMenuItems(this, menu);
     }
 
     /// <summary>
@@ -97,7 +93,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
     {
       // Releases the script before the base removal runs, so the script is not left attached once
       // the component leaves the canvas; m_script is passed as is, even when null.
-      ProjectComponentPlugin.DisposeScript(typeof(ProjectComponentPlugin), this, m_script);
+      ProjectComponentPlugin.DisposeScript(this, m_script);
       base.RemovedFromDocument(document);
     }
 
