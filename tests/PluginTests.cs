@@ -58,18 +58,48 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
     }
 
     [Fact]
-    public void H1TextGoesThroughMenuPreviewAndRemoval() => Run("DK <h1> Text");
+    public void H1TextWrapsEachTextEscaped()
+    {
+      var component = Run("DK <h1> Text", ("Text", "a & b"), ("Text", "<c>"));
+      Assert.Equal(new object[] { "<h1>a &amp; b</h1>", "<h1>&lt;c&gt;</h1>" }, component.Params.Output[0].Values);
+    }
 
     [Fact]
-    public void NumberInputGoesThroughMenuPreviewAndRemoval() => Run("DK Number Input");
+    public void NumberInputLeavesOutEmptyAttributesAndRefusesAnEmptyId()
+    {
+      var component = Run("DK Number Input", ("Id", "speed"), ("Label", "Speed"), ("Value", "2.5"), ("Max", 10), ("Step", "0.5"));
+      Assert.Equal("<label for=\"speed\">Speed</label><input type=\"number\" id=\"speed\" name=\"speed\" value=\"2.5\" max=\"10\" step=\"0.5\">", component.Params.Output[0].Values.Single());
+      var noId = Run("DK Number Input", ("Label", "Speed"), ("Value", 1));
+      Assert.Empty(noId.Params.Output[0].Values);
+      Assert.Contains("Id is empty", noId.RuntimeMessages(GH_RuntimeMessageLevel.Error).Single());
+    }
 
     [Fact]
-    public void WindowStyleGoesThroughMenuPreviewAndRemoval() => Run("DK Window Style - Dark");
+    public void WindowStyleTakesDarkDefaultsForEmptyInputs()
+    {
+      var css = (string)Run("DK Window Style - Dark", ("Accent", "red"), ("FontSize", "15.5")).Params.Output[0].Values.Single();
+      Assert.Contains("body { background: #2b2b2b; color: #e0e0e0; font-family: \"Segoe UI\", sans-serif; font-size: 15.5px; }", css);
+      Assert.Contains("input, select, textarea, button { background: #2b2b2b; color: #e0e0e0; border: 1px solid red; }", css);
+    }
 
     [Fact]
-    public void BarChartGoesThroughMenuPreviewAndRemoval() => Run("ALVITIA Bar Chart");
+    public void BarChartScalesBarsToTheLargestAndRefusesEmptyValues()
+    {
+      var svg = (string)Run("ALVITIA Bar Chart", ("Values", 2), ("Values", "4"), ("Labels", "A")).Params.Output[0].Values.Single();
+      Assert.Contains("<rect x=\"4\" y=\"100\" width=\"32\" height=\"100\"", svg);
+      Assert.Contains("<rect x=\"44\" y=\"0\" width=\"32\" height=\"200\"", svg);
+      Assert.Contains(">A</text>", svg);
+      Assert.Contains(">2</text>", svg);
+      Assert.Contains("Values is empty", Run("ALVITIA Bar Chart").RuntimeMessages(GH_RuntimeMessageLevel.Error).Single());
+    }
 
     [Fact]
-    public void SetDocUnitsGoesThroughMenuPreviewAndRemoval() => Run("DK Set Doc Units");
+    public void SetDocUnitsSetsKnownNamesOnly()
+    {
+      Assert.Equal("Meters", Run("DK Set Doc Units", ("Units", "meters")).Params.Output[0].Values.Single());
+      Assert.Equal(Rhino.UnitSystem.Meters, Rhino.RhinoDoc.ActiveDoc.ModelUnitSystem);
+      Assert.Contains("furlongs", Run("DK Set Doc Units", ("Units", "furlongs")).RuntimeMessages(GH_RuntimeMessageLevel.Error).Single());
+      Assert.Equal("Meters", Run("DK Set Doc Units").Params.Output[0].Values.Single());
+    }
   }
 }
