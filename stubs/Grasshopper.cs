@@ -66,7 +66,6 @@ namespace Grasshopper.Kernel
     {
       Name = name;
       NickName = nickname;
-      Description = description;
       Category = category;
       SubCategory = subCategory;
       RegisterInputParams(new GH_InputParamManager());
@@ -75,7 +74,6 @@ namespace Grasshopper.Kernel
 
     public string Name { get; }
     public string NickName { get; }
-    public string Description { get; }
     public string Category { get; }
     public string SubCategory { get; }
     public GH_ComponentParamServer Params { get; } = new GH_ComponentParamServer();

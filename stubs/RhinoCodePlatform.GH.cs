@@ -21,20 +21,26 @@ namespace RhinoCodePlatform.GH
     readonly ParameterInfo[] m_parameters;
     readonly MethodInfo m_run;
 
+    static readonly Dictionary<string, Type> s_compiled = new Dictionary<string, Type>();
+
     /// <summary>
-    /// Compiles the source and gives the component an input for each plain parameter of RunScript
-    /// and an output for each ref parameter; throws when the source does not compile.
+    /// Compiles the source, once for each distinct source, and gives the component an input for
+    /// each plain parameter of RunScript and an output for each ref parameter; throws when the
+    /// source does not compile.
     /// </summary>
     public ComponentScript(GH_Component component, string source)
     {
-      using var provider = new CSharpCodeProvider();
-      var options = new CompilerParameters(new[] { "System.dll", "System.Core.dll", typeof(ComponentScript).Assembly.Location }) { GenerateInMemory = true };
-      var results = provider.CompileAssemblyFromSource(options, source);
-      if (results.Errors.HasErrors)
+      if (!s_compiled.TryGetValue(source, out var type))
       {
-        throw new InvalidOperationException(string.Join(Environment.NewLine, results.Errors.Cast<CompilerError>()));
+        using var provider = new CSharpCodeProvider();
+        var options = new CompilerParameters(new[] { "System.dll", "System.Core.dll", typeof(ComponentScript).Assembly.Location }) { GenerateInMemory = true };
+        var results = provider.CompileAssemblyFromSource(options, source);
+        if (results.Errors.HasErrors)
+        {
+          throw new InvalidOperationException(string.Join(Environment.NewLine, results.Errors.Cast<CompilerError>()));
+        }
+        type = s_compiled[source] = results.CompiledAssembly.GetType("Script_Instance");
       }
-      var type = results.CompiledAssembly.GetType("Script_Instance");
       m_instance = Activator.CreateInstance(type);
       m_run = type.GetMethod("RunScript", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
       m_parameters = m_run.GetParameters();
