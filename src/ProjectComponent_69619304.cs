@@ -39,7 +39,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
             base.AppendAdditionalComponentMenuItems(menu);
             if (m_script == null)
                 return;
-            ((dynamic)m_script).AppendAdditionalMenuItems(this, menu);
+            m_script.AppendAdditionalMenuItems(this, menu);
         }
 
         /// <summary>
@@ -57,21 +57,21 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         {
             if (m_script == null)
                 return;
-            ((dynamic)m_script).BeforeSolve(this);
+            m_script.BeforeSolve(this);
         }
 
         protected override void SolveInstance(IGH_DataAccess DA)
         {
             if (m_script == null)
                 return;
-            ((dynamic)m_script).Solve(this, DA);
+            m_script.Solve(this, DA);
         }
 
         protected override void AfterSolveInstance()
         {
             if (m_script == null)
                 return;
-            ((dynamic)m_script).AfterSolve(this);
+            m_script.AfterSolve(this);
         }
 
         public override void RemovedFromDocument(GH_Document document)
@@ -79,7 +79,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
             // Runs without a null check, unlike the other overrides, so the script is passed on to
             // the plugin's disposal even when it never loaded; the base removal follows once the
             // script has been handed off.
-            ProjectComponentPlugin.DisposeScript(this, (dynamic)m_script);
+            ProjectComponentPlugin.DisposeScript(this, m_script);
             base.RemovedFromDocument(document);
         }
 
@@ -91,7 +91,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
                     return BoundingBox.Empty;
                 // An unloaded script yields an empty box so this node adds nothing to the preview
                 // bounds.
-                return ((dynamic)m_script).GetClipBox(this);
+                return m_script.GetClipBox(this);
             }
         }
 
@@ -99,14 +99,14 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         {
             if (m_script == null)
                 return;
-            ((dynamic)m_script).DrawWires(this, args);
+            m_script.DrawWires(this, args);
         }
 
         public override void DrawViewportMeshes(IGH_PreviewArgs args)
         {
             if (m_script == null)
                 return;
-            ((dynamic)m_script).DrawMeshes(this, args);
+            m_script.DrawMeshes(this, args);
         }
     }
 }
