@@ -34,7 +34,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         protected override void AppendAdditionalComponentMenuItems(System.Windows.Forms.ToolStripDropDown menu)
         {
             base.AppendAdditionalComponentMenuItems(menu);
-            if (m_script is null) { return; }; m_script.AppendAdditionalMenuItems(this, menu);
+            if (m_script is null) { return; } m_script.AppendAdditionalMenuItems(this, menu);
         }
 
         /// <summary>
@@ -50,15 +50,15 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 
         protected override void BeforeSolveInstance()
         {
-            if (m_script is null) { return; }; m_script.BeforeSolve(this);
+            if (m_script is null) { return; } m_script.BeforeSolve(this);
         }
         protected override void SolveInstance(IGH_DataAccess DA)
         {
-            if (m_script is null) { return; }; m_script.Solve(this, DA);
+            if (m_script is null) { return; } m_script.Solve(this, DA);
         }
         protected override void AfterSolveInstance()
         {
-            if (m_script is null) { return; }; m_script.AfterSolve(this);
+            if (m_script is null) { return; } m_script.AfterSolve(this);
         }
 
         public override void RemovedFromDocument(GH_Document document)
